@@ -76,10 +76,7 @@ public class Game : MonoBehaviour
         Rigidbody _cube_rb = _cube.AddComponent<Rigidbody>();
         // CreatePrimitive already attaches a matching collider to the primitive.
         _cube.AddComponent<Collider>();
-        // Time.deltaTime here is the length of the frame the key was pressed in, so the same speed
-        // gives a different launch on a slow frame; at speed 30 and 60 fps an axis value of 8
-        // gives about 8.
-        _cube_rb.velocity = vec * 2 * speed * Time.deltaTime;
+        _cube_rb.velocity = vec * 2 * speed;
     }
     /// <summary>
     /// Same steps as makeNewCube, with a sphere primitive.
@@ -102,7 +99,7 @@ public class Game : MonoBehaviour
         _sphere.GetComponent<Renderer>().material.color = _color;
         Rigidbody _sphere_rb = _sphere.AddComponent<Rigidbody>();
         _sphere.AddComponent<Collider>();
-        _sphere_rb.velocity = vec * 2 * speed * Time.deltaTime;
+        _sphere_rb.velocity = vec * 2 * speed;
     }
     /// <summary>
     /// Same steps as makeNewCube, with a cylinder primitive.
@@ -125,6 +122,6 @@ public class Game : MonoBehaviour
         _cylinder.GetComponent<Renderer>().material.color = _color;
         Rigidbody _cylinder_rb = _cylinder.AddComponent<Rigidbody>();
         _cylinder.AddComponent<Collider>();
-        _cylinder_rb.velocity = vec * 2 * speed * Time.deltaTime;
+        _cylinder_rb.velocity = vec * 2 * speed;
     }
 }

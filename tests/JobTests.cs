@@ -32,14 +32,14 @@ public class JobTests
         Assert.Equal(expected.z, actual.z, 3);
     }
 
-    // The one shape launched since the scene was built; its velocity is a whole 1 to 8 times 2 * speed * deltaTime.
+    // The one shape launched since the scene was built; its velocity is a whole 1 to 8 times 2 * speed, whatever the frame's length.
     GameObject Launched()
     {
         var shape = Scene.objects.Skip(3).Single();
         var body = shape.GetComponent<Rigidbody>();
         foreach (float axis in new[] { body.velocity.x, body.velocity.y, body.velocity.z })
         {
-            float factor = axis / (2 * game.speed * dt);
+            float factor = axis / (2 * game.speed);
             Assert.InRange(factor, 0.999f, 8.001f);
             Assert.Equal(Math.Round(factor), factor, 3);
         }
@@ -73,7 +73,8 @@ public class JobTests
         Frame("]");
         Frame("[");
         Assert.Equal(32f, game.speed);
-        Frame("space");
+        Input.Hold("space");
+        Scene.Frame(1f / 20f);
         Launched();
     }
 
