@@ -25,8 +25,6 @@ public class MoveSphere : MonoBehaviour
     {
         //get sphere current position
         Vector3 _pos = transform.position;
-        //we dont want the sphere to go too far, so we clamp or limit it in the bounds of the game
-        _pos = new Vector3(Mathf.Clamp(_pos.x, -42, 42), Mathf.Clamp(_pos.y, -42, 42), Mathf.Clamp(_pos.z, -42, 42));
 
         //Arrow keys move the sphere up, down, right and left, comma and period move it forwards and backwards
         if (Input.GetKey("up"))
@@ -72,6 +70,8 @@ public class MoveSphere : MonoBehaviour
             }
             rend.sharedMaterial = materials[currentMaterial];
         }
+        //we dont want the sphere to go too far, so we clamp or limit it in the bounds of the game
+        _pos = new Vector3(Mathf.Clamp(_pos.x, -42, 42), Mathf.Clamp(_pos.y, -42, 42), Mathf.Clamp(_pos.z, -42, 42));
         //Move the sphere according to keys pressed
         transform.position = _pos;
     }

@@ -94,7 +94,7 @@ public class JobTests
     {
         for (int i = 0; i < 200; i++)
             Frame("right");
-        Assert.Equal(42f + 2 * sphere.speed * dt, sphere.transform.position.x, 3);
+        Assert.Equal(42f, sphere.transform.position.x);
         Frame();
         Assert.Equal(42f, sphere.transform.position.x);
     }
