@@ -70,7 +70,7 @@ public class rotateAroundCamera : MonoBehaviour
             // Resetting to the target and backing off 240 units keeps the camera orbiting at a
             // fixed radius, overwriting any WASD movement made while the button is held.
             cam.transform.position = target.position;
-            cam.transform.Translate(new Vector3(0f, 0f, -1f * 240f));
+            cam.transform.Translate(new Vector3(0f, 0f, -240f));
             // Storing the current point makes the next frame rotate only by the new movement, not
             // the whole drag.
             previousPosition = cam.ScreenToViewportPoint(Input.mousePosition);
